@@ -1,0 +1,64 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Does the engine's part: builds the intro level, then follows the player's typed lines until
+/// the input ends, and after each line says what the player sees.
+/// </summary>
+public static class Program
+{
+	public static void Main()
+	{
+		Scenes.Register();
+		Engine.LoadLevel("intro");
+		Engine.Frame();
+		Console.WriteLine(Player.Status());
+		string line;
+		while ((line = Console.ReadLine()) != null)
+			if (line.Trim().Length > 0) Console.WriteLine(Player.Do(line));
+	}
+}
+
+public static class Player
+{
+	/// <summary>
+	/// hover NAME, click NAME, wait SECONDS, press METHOD [N]. Gives the status, or a one-line
+	/// error for a line it cannot follow.
+	/// </summary>
+	public static string Do(string line)
+	{
+		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string word = words[0], name = words.Length > 1 ? words[1] : null;
+		if ((word == "hover" || word == "click") && name != null)
+		{
+			GameObject target = GameObject.Find(name);
+			if (target == null || target.GetComponent<Collider>() == null) return "error: nothing to point at named " + name;
+			Input.mousePosition = target.transform.position;
+			Input.leftButtonReleased = word == "click";
+			Engine.Frame();
+		}
+		else if (word == "wait" && float.TryParse(name, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float seconds))
+			Engine.Wait(seconds);
+		else if (word == "press" && name != null && (words.Length == 2 || int.TryParse(words[2], out _)))
+		{
+			GameObject receiver = Engine.Receiver(name);
+			if (receiver == null) return "error: no script has " + name;
+			if (words.Length == 2) receiver.SendMessage(name);
+			else receiver.SendMessage(name, int.Parse(words[2]));
+		}
+		else return "error: cannot follow '" + line.Trim() + "' (hover NAME, click NAME, wait SECONDS, press METHOD [N])";
+		return Status();
+	}
+
+	/// <summary>The level, the camera spot, the cursor mode, the item in hand, the hint line and any message.</summary>
+	public static string Status()
+	{
+		GameObject camera = GameObject.Find("Main Camera");
+		if (camera == null) return "level=" + Engine.level;
+		globalvars global = camera.GetComponent<globalvars>();
+		GameObject message = GameObject.Find("itemtext");
+		return "level=" + Engine.level + " CAMPOSITION=" + global.CAMPOSITION + " itemMode=" + global.itemMode
+			+ " itemActive=" + global.itemActive + " description=" + global.description
+			+ (message != null && message.GetComponent<GUIText>().text != "" ? " message=" + message.GetComponent<GUIText>().text : "");
+	}
+}
