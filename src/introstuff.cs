@@ -71,10 +71,10 @@ public class introstuff : MonoBehaviour{
 		
 		// if stuff is clicked
 		if(Input.GetMouseButtonUp(0) && cameratools.cameramoving == false && INTROTEXTON == false){
+		// A click that hits nothing clears the name, so it does nothing.
+		clicked = null;
 		if(Physics.Raycast(ray,out hit)){
 			Debug.Log(hit.collider.name);
-			// Keeps the last hit name; a click that hits nothing leaves the previous name, so it
-			// can trigger the branch for the current camera position again.
 			clicked = hit.collider.name;
 		}
 		if(global.CAMPOSITION == 0){

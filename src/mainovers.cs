@@ -822,7 +822,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                 // zero or fewer left. For example, valves2do = 3 builds the first string with 3 in
                 // it.
                 if (global.valves2do > 1) {
-                    global.description = "There are " + global.valves2do + "个阀门！";
+                    global.description = "还有" + global.valves2do + "个阀门！";
                 } else {
                     if (global.valves2do == 1) {
                         global.description = "还差" + global.valves2do + "个阀门！";
@@ -989,6 +989,13 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam27overs() {
+        showStuff();
+        if (object.Equals(overStuff, "BACKBUTTON")) {
+            global.itemMode = 3;
+            global.description = "要回去吗？";
+        } else {
+            clearStuff();
+        }
     }
 
     public void cam28overs() {

@@ -31,9 +31,9 @@ public class pentacleswitch : MonoBehaviour
     	var trueValue = true;
     	
     	// Shelves and the sphere are restored before the switches; they do not depend on the
-    	// rotations below.
+    	// rotations below. Only the level's first switch moves the shelves, once per load.
     	checkSpheredrop();
-    	checkShelves();
+    	if(FindObjectOfType(typeof(pentacleswitch)) == this) checkShelves();
     	
     	// Find returns null if the switch is gone from the scene, so the rotation is skipped.
     	if(global.pentacle1done == trueValue && GameObject.Find("pentacle-entrance1") != null){
@@ -56,6 +56,9 @@ public class pentacleswitch : MonoBehaviour
     	}
     	if(global.pentacle7done == trueValue && GameObject.Find("pentacle-diningceiling") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-diningceiling"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
+    	}
+    	if(global.pentacle8done == trueValue && GameObject.Find("pentacle-diningceiling2") != null){
+    		iTween.RotateTo(GameObject.Find("pentacle-diningceiling2"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
     }
     
@@ -325,7 +328,7 @@ public class pentacleswitch : MonoBehaviour
     
     /// <summary>
     /// Replays the secret shelf motions instantly for saved progress; MoveBy and RotateBy are
-    /// relative, so this must run only once per load.
+    /// relative, so checkPentacles runs this for the level's first switch only, once per load.
     /// </summary>
     public virtual void checkShelves(){
     	var trueValue = true;

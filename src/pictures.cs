@@ -24,7 +24,7 @@ public class pictures : MonoBehaviour
      public virtual void checkPictures(){
     	var trueValue = true;
     	//if picture moved
-    	if(global.picture1done == trueValue && GameObject.Find("spherecollect1") != null){
+    	if(global.picture1done == trueValue && GameObject.Find("picture1fall") != null){
       			GameObject.Find("picture1fall").animation["fall"].speed = 4.0f;
     		GameObject.Find("picture1fall").animation.Play("fall");
     		//move picture to correct pos
