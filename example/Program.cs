@@ -50,15 +50,15 @@ public static class Player
 		return Status();
 	}
 
-	/// <summary>The level, the camera spot, the cursor mode, the item in hand, the hint line and any message.</summary>
+	/// <summary>Any message shown, on a line of its own; then the level, the camera spot, the cursor mode, the item in hand and the hint line.</summary>
 	public static string Status()
 	{
 		GameObject camera = GameObject.Find("Main Camera");
 		if (camera == null) return "level=" + Engine.level;
 		globalvars global = camera.GetComponent<globalvars>();
 		GameObject message = GameObject.Find("itemtext");
-		return "level=" + Engine.level + " CAMPOSITION=" + global.CAMPOSITION + " itemMode=" + global.itemMode
-			+ " itemActive=" + global.itemActive + " description=" + global.description
-			+ (message != null && message.GetComponent<GUIText>().text != "" ? " message=" + message.GetComponent<GUIText>().text : "");
+		return (message != null && message.GetComponent<GUIText>().text != "" ? "message: " + message.GetComponent<GUIText>().text + "\n" : "")
+			+ "level=" + Engine.level + " CAMPOSITION=" + global.CAMPOSITION + " itemMode=" + global.itemMode
+			+ " itemActive=" + global.itemActive + " description=" + global.description;
 	}
 }
