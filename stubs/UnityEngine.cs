@@ -120,7 +120,6 @@ namespace UnityEngine
 
 		// The stand-in has no parents, so local and world values are the same.
 		public Vector3 localPosition { get { return position; } set { position = value; } }
-		public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
 
 		/// <summary>The way the object faces, from its rotation about x (pitch) and y (yaw).</summary>
 		public Vector3 forward
@@ -275,7 +274,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		string playing;
 
 		public AnimationState this[string name]
 		{
@@ -286,13 +284,7 @@ namespace UnityEngine
 			}
 		}
 
-		public void Play(string name)
-		{
-			playing = name;
-			Engine.Say("animation: " + gameObject.name + " " + name);
-		}
-
-		public bool IsPlaying(string name) { return playing == name; }
+		public void Play(string name) { Engine.Say("animation: " + gameObject.name + " " + name); }
 	}
 
 	public class ParticleSystem : Component

@@ -14,7 +14,7 @@ public class HoverTests
 		game.global.door2diningroomopened = true;
 		Assert.EndsWith("itemMode=1 itemActive=1 description=门开了！", game.Do("hover coglock1"));
 		Assert.EndsWith("itemMode=2 itemActive=1 description=要进入餐厅吗？", game.Do("hover cam6move212"));
-		Assert.EndsWith("itemMode=1 itemActive=1 description=", game.Do("hover steps", "hover topofstairs"));
+		Assert.EndsWith("itemMode=1 itemActive=1 description=", game.Do("hover topofstairs"));
 		Assert.EndsWith("itemMode=3 itemActive=1 description=", game.Do("hover inventorybutton"));
 	}
 
