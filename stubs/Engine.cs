@@ -169,11 +169,7 @@ namespace UnityEngine
 					.FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
 			if (method == null) return;
 			object[] values = method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType)).ToArray();
-			try
-			{
-				object result = method.Invoke(script, values);
-				if (result is IEnumerator routine) Step(script, routine);
-			}
+			try { method.Invoke(script, values); }
 			catch (TargetInvocationException e) { Say("exception: " + e.InnerException); }
 		}
 
