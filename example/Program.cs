@@ -56,8 +56,9 @@ public static class Player
 		GameObject camera = GameObject.Find("Main Camera");
 		if (camera == null) return "level=" + Engine.level;
 		globalvars global = camera.GetComponent<globalvars>();
-		GameObject message = GameObject.Find("itemtext");
-		return (message != null && message.GetComponent<GUIText>().text != "" ? "message: " + message.GetComponent<GUIText>().text + "\n" : "")
+		GameObject shown = GameObject.Find("itemtext");
+		string message = shown == null ? "" : shown.GetComponent<GUIText>().text;
+		return (message != "" ? "message: " + message + "\n" : "")
 			+ "level=" + Engine.level + " CAMPOSITION=" + global.CAMPOSITION + " itemMode=" + global.itemMode
 			+ " itemActive=" + global.itemActive + " description=" + global.description;
 	}
