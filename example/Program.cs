@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -22,18 +24,20 @@ public static class Program
 public static class Player
 {
 	/// <summary>
-	/// hover NAME, click NAME, wait SECONDS, press METHOD [N]. Gives the status, or a one-line
-	/// error for a line it cannot follow.
+	/// hover [NAME], click [NAME], wait SECONDS, press METHOD [N], show NAME. Gives the status (or
+	/// what show shows), or a one-line error for a line it cannot follow.
 	/// </summary>
 	public static string Do(string line)
 	{
 		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string word = words[0], name = words.Length > 1 ? words[1] : null;
-		if ((word == "hover" || word == "click") && name != null)
+		if (word == "show" && name != null) return Show(line.Trim().Substring(4).Trim());
+		if (word == "hover" || word == "click")
 		{
-			GameObject target = GameObject.Find(name);
-			if (target == null || target.GetComponent<Collider>() == null) return "error: nothing to point at named " + name;
-			Input.mousePosition = target.transform.position;
+			GameObject target = name == null ? null : GameObject.Find(name);
+			if (name != null && (target == null || target.GetComponent<Collider>() == null)) return "error: nothing to point at named " + name;
+			// With no name, a point off the screen, where no object is.
+			Input.mousePosition = target == null ? new Vector3(-500, -500, 0) : target.transform.position;
 			Input.leftButtonReleased = word == "click";
 			Engine.Frame();
 		}
@@ -46,8 +50,30 @@ public static class Player
 			if (words.Length == 2) receiver.SendMessage(name);
 			else receiver.SendMessage(name, int.Parse(words[2]));
 		}
-		else return "error: cannot follow '" + line.Trim() + "' (hover NAME, click NAME, wait SECONDS, press METHOD [N])";
+		else return "error: cannot follow '" + line.Trim() + "' (hover [NAME], click [NAME], wait SECONDS, press METHOD [N], show NAME)";
 		return Status();
+	}
+
+	/// <summary>
+	/// The object of that name, active or not, and a line for each of its components: its type and
+	/// each public field that holds a number, bool, text, Vector3 or the name of a Unity object.
+	/// </summary>
+	static string Show(string name)
+	{
+		GameObject shown = Engine.objects.FirstOrDefault(o => o.name == name);
+		if (shown == null) return "error: no object named " + name;
+		string text = name + " active=" + shown.activeSelf;
+		foreach (Component component in shown.GetComponents(typeof(Component)))
+		{
+			text += "\n  " + component.GetType().Name;
+			foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				object value = field.GetValue(component);
+				if (value is UnityEngine.Object unityObject) value = unityObject.name;
+				if (value is string || value is Vector3 || value != null && value.GetType().IsPrimitive) text += " " + field.Name + "=" + value;
+			}
+		}
+		return text;
 	}
 
 	/// <summary>Any message shown, on a line of its own; then the level, the camera spot, the cursor mode, the item in hand and the hint line.</summary>

@@ -50,7 +50,9 @@ namespace UnityEngine
 			Input.leftButtonReleased = false;
 			AudioListener.volume = 1;
 			Screen.showCursor = true;
-			Screen.SetResolution(1280, 720, false);
+			Screen.width = 1280;
+			Screen.height = 720;
+			Screen.fullScreen = false;
 		}
 
 		public static void Say(string line)

@@ -51,6 +51,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
+		public Component[] GetComponents(Type type) { return components.Where(type.IsInstanceOfType).ToArray(); }
 
 		/// <summary>The first active, undestroyed object of that name, or null.</summary>
 		public static GameObject Find(string name) { return Engine.Active().FirstOrDefault(o => o.name == name); }
@@ -252,12 +253,12 @@ namespace UnityEngine
 		public void Play()
 		{
 			playingUntil = Time.time + clip.length;
-			Engine.Say("sound: " + clip.name);
+			if (AudioListener.volume > 0) Engine.Say("sound: " + clip.name);
 		}
 
 		public void Stop() { playingUntil = -1; }
 
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Engine.Say("sound: " + clip.name); }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { if (AudioListener.volume > 0) Engine.Say("sound: " + clip.name); }
 	}
 
 	public static class AudioListener
@@ -352,6 +353,7 @@ namespace UnityEngine
 			Screen.width = width;
 			Screen.height = height;
 			fullScreen = fullscreen;
+			Engine.Say("screen: " + width + "x" + height + (fullscreen ? " full screen" : " window"));
 		}
 	}
 

@@ -46,13 +46,6 @@ public sealed class Game : IDisposable
 		return status;
 	}
 
-	public void ClickNothing()
-	{
-		Input.mousePosition = new Vector3(-500, -500, 0);
-		Input.leftButtonReleased = true;
-		Engine.Frame();
-	}
-
 	public globalvars global { get { return GameObject.Find("Main Camera").GetComponent<globalvars>(); } }
 	public static GameObject Find(string name) { return GameObject.Find(name); }
 	public static Vector3 Place(string name) { return Find(name).transform.position; }

@@ -131,8 +131,7 @@ public class IntroTests
 	public void AClickOnNothingDoesNothing()
 	{
 		using Game game = Game.Intro();
-		game.Do("click steps", "wait 4", "click overright", "wait 1");
-		game.ClickNothing();
+		game.Do("click steps", "wait 4", "click overright", "wait 1", "click");
 		Engine.Wait(1);
 		Assert.Equal(2, game.global.CAMPOSITION);
 		Assert.Equal(Game.Place("CAM2"), Game.Place("Main Camera"));
