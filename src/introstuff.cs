@@ -191,6 +191,7 @@ public class introstuff : MonoBehaviour{
 				Debug.Log("INTRO COMPLETED");
 				global.introcompleted = true;
 				play.playBats();
+				batEmitter.particleSystem.enableEmission = true;
 				batEmitter.particleSystem.Play();
 				// Invoke finds the method by its name, so renaming loadmaginame's target must keep
 				// this string in step.

@@ -117,6 +117,7 @@ public class IntroTests
 		game.Do("click enterthehouse", "wait 0.1");
 		Assert.Equal(1, Game.Said("sound: bats"));
 		Assert.True(Game.Find("bats").GetComponent<ParticleSystem>().isPlaying);
+		Assert.True(Game.Find("bats").GetComponent<ParticleSystem>().enableEmission);
 		Assert.NotEqual(Game.Place("CAM4"), Game.Place("Main Camera"));
 		game.Do("click enterthehouse", "wait 4.3");
 		Assert.Equal(Game.Place("CAM5"), Game.Place("Main Camera"));
