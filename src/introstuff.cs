@@ -64,7 +64,6 @@ public class introstuff : MonoBehaviour{
 	/// </summary>
 	public virtual void  Update (){
 		
-		bool oe = true;//"OPEN (true)"
 		this.checkifdooropen();
 
 		ray = Camera.main.ScreenPointToRay (Input.mousePosition);
@@ -112,7 +111,7 @@ public class introstuff : MonoBehaviour{
 			
 			// Going in from the steps view is allowed only after all pentagrams have opened the
 			// door; it still only moves the camera to the door view.
-			if(object.Equals(clicked, "enterthehouse") && global.introdooropen == oe){
+			if(object.Equals(clicked, "enterthehouse") && global.introdooropen){
 				Debug.Log("DOOR1 CLICKED");
 				cameratools.Movetotarget("CAM4",global.camspeed);
 				global.CAMPOSITION = 4;
@@ -187,7 +186,7 @@ public class introstuff : MonoBehaviour{
 			}
 			// Fires once: introcompleted stops repeat clicks during the 5 second wait before
 			// loading the main level.
-			if(object.Equals(clicked, "enterthehouse") && global.introdooropen == oe && global.introcompleted == false){
+			if(object.Equals(clicked, "enterthehouse") && global.introdooropen && global.introcompleted == false){
 				Debug.Log("INTRO COMPLETED");
 				global.introcompleted = true;
 				play.playBats();
@@ -340,7 +339,6 @@ public class introstuff : MonoBehaviour{
 	}
 	
 	public virtual void  cam2overs (){
-		bool oe = true;
 		overTEXT.SetActive(true);
 		global.itemMode = 1;
 		//for OVER TEXT
@@ -353,7 +351,7 @@ public class introstuff : MonoBehaviour{
 			global.itemMode = 3;
 			global.description = "一扇腐坏的门！";
 		}
-		else if(object.Equals(overStuff, "sidegrate") && sidergateopened == oe){
+		else if(object.Equals(overStuff, "sidegrate") && sidergateopened){
 			global.description = "门开了！";
 		}
 		else if(object.Equals(overStuff, "pot5")){

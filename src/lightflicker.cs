@@ -16,10 +16,9 @@ public class lightflicker : MonoBehaviour{
 	}
 	
 	public virtual void Update () {
-	bool Torchon = true;
 	// flickerSpeed is a chance per frame, not a rate: 0.5 means about half of all frames flip the
 	// light.
-	if((global.spotlightflickeron == Torchon) && Random.value < flickerSpeed) {
+	if(global.spotlightflickeron && Random.value < flickerSpeed) {
 		// Toggles between the two intensities; if the intensity was changed elsewhere, the next
 		// flip puts back the stored one.
 		if ((light.intensity) == originalintensity){

@@ -264,8 +264,6 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam2overs() {
-        // a is always true. Comparing a flag with a works the same as testing the flag directly.
-        bool a = true;
         showStuff();
         // Only the first branch can ever match "understairsback", because the branch below tests
         // the same name.
@@ -283,7 +281,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                     if (global.doorunderstairsopened == false) {
                         global.description = "门被锁住了？";
                     } else {
-                        if (global.doorunderstairsopened == a) {
+                        if (global.doorunderstairsopened) {
                             global.itemMode = 2;
                             global.description = "要看看里面吗？";
                         }
@@ -335,7 +333,6 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam4overs() {
-        bool a = true;
         showStuff();
         // cam4 has a close-up state. The same object name can give a different cursor mode and
         // hint depending on global.CLOSEUP, so every branch checks it.
@@ -356,11 +353,11 @@ public class mainovers : UnityEngine.MonoBehaviour {
                     } else {
                         // When CLOSEUP is true, hovering the table offers the way back with
                         // itemMode 2, not 3.
-                        if (object.Equals(overStuff, "tablelanding") && global.CLOSEUP == a) {
+                        if (object.Equals(overStuff, "tablelanding") && global.CLOSEUP) {
                             global.itemMode = 2;
                             global.description = "要回去吗？";
                         } else {
-                            if (object.Equals(overStuff, "BACKBUTTON") && global.CLOSEUP == a) {
+                            if (object.Equals(overStuff, "BACKBUTTON") && global.CLOSEUP) {
                                 global.itemMode = 2;
                                 global.description = "要回去吗？";
                             } else {
@@ -403,7 +400,6 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam6overs() {
-        bool a = true;
         showStuff();
         if (object.Equals(overStuff, "bloodentrance")) {
             global.description = "这血迹为什么还是新鲜的？";
@@ -417,7 +413,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                     if (global.door2diningroomopened == false) {
                         global.description = "一把钝齿锁！";
                     } else {
-                        if (global.door2diningroomopened == a) {
+                        if (global.door2diningroomopened) {
                             global.description = "门开了！";
                         }
                     }
@@ -429,7 +425,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                         if (global.door2diningroomopened == false) {
                             global.description = "这扇门被锁住了！";
                         } else {
-                            if (global.door2diningroomopened == a) {
+                            if (global.door2diningroomopened) {
                                 global.description = "要进入餐厅吗？";
                                 global.itemMode = 2;
                             }
@@ -500,7 +496,6 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam9overs() {
-        bool a = true;
         showStuff();
         if (object.Equals(overStuff, "cam9back28")) {
             global.itemMode = 4;
@@ -517,7 +512,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                     // The cellar entry is matched only once the door is open. Before that,
                     // hovering "cam9move217" goes to the branches below and, if nothing else
                     // matches, clears the hint.
-                    if (object.Equals(overStuff, "cam9move217") && global.door2cellaropened == a) {
+                    if (object.Equals(overStuff, "cam9move217") && global.door2cellaropened) {
                         global.itemMode = 3;
                         global.description = "要去地下室吗？";
                     } else {
@@ -525,7 +520,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                             if (global.door2cellaropened == false) {
                                 global.description = "一把钝齿锁！";
                             } else {
-                                if (global.door2cellaropened == a) {
+                                if (global.door2cellaropened) {
                                     global.description = "门开了！";
                                 }
                             }
@@ -539,7 +534,6 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam10overs() {
-        bool a = true;
         showStuff();
         // CLOSEUP separates the normal kitchen view from the view under the table. "cam10back28"
         // gives mode 3 in the normal view and mode 4 in the close-up.
@@ -554,7 +548,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                     global.itemMode = 3;
                     global.description = "要看看桌下吗？";
                 } else {
-                    if (object.Equals(overStuff, "cam10back28") && global.CLOSEUP == a) {
+                    if (object.Equals(overStuff, "cam10back28") && global.CLOSEUP) {
                         global.itemMode = 4;
                         global.description = "要返回桌面上吗？";
                     } else {
@@ -639,7 +633,6 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam13overs() {
-        bool a = true;
         showStuff();
         if (object.Equals(overStuff, "BACKBUTTON")) {
             global.itemMode = 3;
@@ -659,7 +652,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                         global.itemMode = 6;
                         global.description = "一个古旧的大型铸铁壁炉！";
                     } else {
-                        if (object.Equals(overStuff, "fireplace3d") && global.firemoved == a) {
+                        if (object.Equals(overStuff, "fireplace3d") && global.firemoved) {
                             global.itemMode = 1;
                             global.description = "挪这玩意害的我差点闪了腰！";
                         } else {
@@ -697,7 +690,6 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam15overs() {
-        bool a = true;
         showStuff();
         if (object.Equals(overStuff, "BACKBUTTON")) {
             global.itemMode = 3;
@@ -705,7 +697,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
         } else {
             // The secret room is offered only after diningsecretfound is set. Before that, the
             // name "cam15move216" falls through to clearStuff.
-            if (object.Equals(overStuff, "cam15move216") && global.diningsecretfound == a) {
+            if (object.Equals(overStuff, "cam15move216") && global.diningsecretfound) {
                 global.itemMode = 2;
                 global.description = "要进入密室吗？";
             } else {
@@ -769,14 +761,13 @@ public class mainovers : UnityEngine.MonoBehaviour {
     }
 
     public void cam18overs() {
-        bool a = true;
         showStuff();
         if (object.Equals(overStuff, "BACKBUTTON")) {
             global.itemMode = 3;
             global.description = "要回去吗？";
         } else {
             // The secret passage can be entered from here only after finalbuttonpressed is set.
-            if (object.Equals(overStuff, "cam20move221") && global.finalbuttonpressed == a) {
+            if (object.Equals(overStuff, "cam20move221") && global.finalbuttonpressed) {
                 global.itemMode = 2;
                 global.description = "要进入秘密通道吗？";
             } else {
@@ -786,7 +777,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                     global.itemMode = 1;
                     global.description = "看上去这里应该可以放上什么东西？";
                 } else {
-                    if (object.Equals(overStuff, "finalbutton") && global.pentagoninplace == a && global.finalbuttonpressed == false) {
+                    if (object.Equals(overStuff, "finalbutton") && global.pentagoninplace && global.finalbuttonpressed == false) {
                         // Both counters must reach at least 5 before the button offers mode 6. For
                         // example, 5 crystals and 4 spheres still shows the "something is missing"
                         // hint.
@@ -798,7 +789,7 @@ public class mainovers : UnityEngine.MonoBehaviour {
                             global.description = "还缺了什么东西！";
                         }
                     } else {
-                        if (object.Equals(overStuff, "finalbutton") && global.pentagoninplace == a && global.finalbuttonpressed == a) {
+                        if (object.Equals(overStuff, "finalbutton") && global.pentagoninplace && global.finalbuttonpressed) {
                             global.itemMode = 1;
                             global.description = "五芒星石被激活了！";
                         } else {

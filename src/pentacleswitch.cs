@@ -28,7 +28,6 @@ public class pentacleswitch : MonoBehaviour
     /// instead of animating.
     /// </summary>
     public virtual void checkPentacles(){
-    	var trueValue = true;
     	
     	// Shelves and the sphere are restored before the switches; they do not depend on the
     	// rotations below. Only the level's first switch moves the shelves, once per load.
@@ -36,28 +35,28 @@ public class pentacleswitch : MonoBehaviour
     	if(FindObjectOfType(typeof(pentacleswitch)) == this) checkShelves();
     	
     	// Find returns null if the switch is gone from the scene, so the rotation is skipped.
-    	if(global.pentacle1done == trueValue && GameObject.Find("pentacle-entrance1") != null){
+    	if(global.pentacle1done && GameObject.Find("pentacle-entrance1") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-entrance1"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
-    	if(global.pentacle2done == trueValue && GameObject.Find("pentacle-entrance2") != null){
+    	if(global.pentacle2done && GameObject.Find("pentacle-entrance2") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-entrance2"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
-    	if(global.pentacle3done == trueValue && GameObject.Find("pentacle-fridgekitchen") != null){
+    	if(global.pentacle3done && GameObject.Find("pentacle-fridgekitchen") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-fridgekitchen"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
-    	if(global.pentacle4done == trueValue && GameObject.Find("pentacle-kitchentable") != null){
+    	if(global.pentacle4done && GameObject.Find("pentacle-kitchentable") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-kitchentable"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
-    	if(global.pentacle5done == trueValue && GameObject.Find("pentacle-kitchenrug") != null){
+    	if(global.pentacle5done && GameObject.Find("pentacle-kitchenrug") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-kitchenrug"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
-    	if(global.pentacle6done == trueValue && GameObject.Find("pentacle-diningrug") != null){
+    	if(global.pentacle6done && GameObject.Find("pentacle-diningrug") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-diningrug"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
-    	if(global.pentacle7done == trueValue && GameObject.Find("pentacle-diningceiling") != null){
+    	if(global.pentacle7done && GameObject.Find("pentacle-diningceiling") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-diningceiling"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
-    	if(global.pentacle8done == trueValue && GameObject.Find("pentacle-diningceiling2") != null){
+    	if(global.pentacle8done && GameObject.Find("pentacle-diningceiling2") != null){
     		iTween.RotateTo(GameObject.Find("pentacle-diningceiling2"), iTween.Hash("z", 180, "islocal", true, "time", 0, "easetype", "linear"));
     	}
     }
@@ -175,7 +174,6 @@ public class pentacleswitch : MonoBehaviour
     /// </summary>
     public virtual void checkOvers(){
     
-    var trueValue = true;
     	
     
     
@@ -184,7 +182,7 @@ public class pentacleswitch : MonoBehaviour
     		if(!global.pentacle1done){
     			global.itemMode = 6;
 				global.description = "一个五芒星开关，这会是控制什么东西的呢？";
-    		}else if(global.pentacle1done == trueValue){
+    		}else if(global.pentacle1done){
     			global.description = "开关被激活了！";
     		}
     	}
@@ -193,7 +191,7 @@ public class pentacleswitch : MonoBehaviour
     		if(!global.pentacle2done){
     			global.itemMode = 6;
 				global.description = "一个五芒星开关。";
-    		}else if(global.pentacle2done == trueValue){
+    		}else if(global.pentacle2done){
     			global.description = "开关被激活了！";
     		}
     	}
@@ -202,7 +200,7 @@ public class pentacleswitch : MonoBehaviour
     		if(!global.pentacle3done){
     			global.itemMode = 6;
 				global.description = "一个五芒星开关。";
-    		}else if(global.pentacle3done == trueValue){
+    		}else if(global.pentacle3done){
     			global.description = "开关被激活了！";
     		}
     	}
@@ -210,7 +208,7 @@ public class pentacleswitch : MonoBehaviour
     		if(!global.pentacle4done){
     			global.itemMode = 6;
 				global.description = "一个五芒星开关。";
-    		}else if(global.pentacle4done == trueValue){
+    		}else if(global.pentacle4done){
     			global.description = "开关被激活了！";
     		}
     	}
@@ -219,7 +217,7 @@ public class pentacleswitch : MonoBehaviour
     		if(!global.pentacle5done){
     			global.itemMode = 6;
 				global.description = "一个五芒星开关。";
-    		}else if(global.pentacle5done == trueValue){
+    		}else if(global.pentacle5done){
     			global.description = "开关被激活了！";
     		}
     	}
@@ -227,7 +225,7 @@ public class pentacleswitch : MonoBehaviour
     		if(!global.pentacle6done){
     			global.itemMode = 6;
 				global.description = "一个五芒星开关。";
-    		}else if(global.pentacle6done == trueValue){
+    		}else if(global.pentacle6done){
     			global.description = "开关被激活了！";
     		}
     	}
@@ -236,7 +234,7 @@ public class pentacleswitch : MonoBehaviour
     		if(!global.pentacle7done){
     			global.itemMode = 6;
 				global.description = "一个五芒星开关。";
-    		}else if(global.pentacle7done == trueValue){
+    		}else if(global.pentacle7done){
     			global.description = "开关被激活了！";
     		}
     	}
@@ -244,7 +242,7 @@ public class pentacleswitch : MonoBehaviour
     		if(!global.pentacle8done){
     			global.itemMode = 6;
 				global.description = "一个五芒星开关。";
-    		}else if(global.pentacle8done == trueValue){
+    		}else if(global.pentacle8done){
     			global.description = "开关被激活了！";
     		}
     	}
@@ -261,9 +259,8 @@ public class pentacleswitch : MonoBehaviour
     /// taken.
     /// </summary>
     public virtual void checkSpheredrop(){
-    	var trueValue = true;
     	
-    	if(global.pentacle1done == trueValue && global.pentacle2done == trueValue && !global.sphere1got){
+    	if(global.pentacle1done && global.pentacle2done && !global.sphere1got){
     		// Throws if sphere1 is not in the scene, since Find returns null.
     		GameObject.Find("sphere1").rigidbody.useGravity = true;
     	}
@@ -273,12 +270,11 @@ public class pentacleswitch : MonoBehaviour
     /// Runs once all of switches 3, 4 and 5 are done, so the third switch pressed triggers it.
     /// </summary>
     public virtual void checkKitchensecret(){
-    	var trueValue = true;
     	
-    	if(global.pentacle3done == trueValue && global.pentacle4done == trueValue && global.pentacle5done == trueValue){
+    	if(global.pentacle3done && global.pentacle4done && global.pentacle5done){
     		
     		//look at kitchen secret
-    		if(global.CAMPOSITION == 10 && global.CLOSEUP == trueValue){
+    		if(global.CAMPOSITION == 10 && global.CLOSEUP){
     			global.CLOSEUP = false;
 				cameratools.Movetotarget("CAM10", global.camspeed);
 				Invoke("delayedLookat", 1);
@@ -305,11 +301,10 @@ public class pentacleswitch : MonoBehaviour
     
     
     public virtual void checkDiningsecret(){
-    	var trueValue = true;
     	
     	// All of switches 6, 7 and 8 must be done; the move is relative, so repeating it would
     	// shift shelves1 another 2 units.
-    	if(global.pentacle6done == trueValue && global.pentacle7done == trueValue && global.pentacle8done == trueValue){
+    	if(global.pentacle6done && global.pentacle7done && global.pentacle8done){
     		
     		//look at dining secret
     		if(global.CAMPOSITION == 13 || global.CAMPOSITION == 14){
@@ -331,13 +326,12 @@ public class pentacleswitch : MonoBehaviour
     /// relative, so checkPentacles runs this for the level's first switch only, once per load.
     /// </summary>
     public virtual void checkShelves(){
-    	var trueValue = true;
     	
     	
-    	if(global.diningsecretfound == trueValue){
+    	if(global.diningsecretfound){
     		iTween.MoveBy(GameObject.Find("shelves1"), iTween.Hash("z", -2, "islocal", true, "time", 0, "easetype", "linear"));
     	}
-    	if(global.kitchensecretfound == trueValue){
+    	if(global.kitchensecretfound){
     		iTween.RotateBy(GameObject.Find("shelves2"), iTween.Hash("z", -0.25f, "islocal", true, "time", 0, "easetype", "linear"));
     	}
     }

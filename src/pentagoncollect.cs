@@ -23,9 +23,8 @@ public class pentagoncollect : MonoBehaviour
    	/// Removes the stone on load if it was already collected in an earlier session.
    	/// </summary>
    	public virtual void checkPentagon(){
-    	var trueValue = true;
     	//if sphere 1 collected
-    	if(global.pentagongot == trueValue && GameObject.Find("pentagonstone1") != null){
+    	if(global.pentagongot && GameObject.Find("pentagonstone1") != null){
     	Destroy(GameObject.Find("pentagonstone1"));
     	}
     	
@@ -34,12 +33,11 @@ public class pentagoncollect : MonoBehaviour
     
    	public virtual void OnMouseUp()
     {
-       var trueValue = true;
        // Pickup needs the boiler open, this camera position, a still camera and the stone not yet
        // taken.
-       if(global.CAMPOSITION == CAMPOS && !cameratools.cameramoving && global.boileropen == trueValue && !global.pentagongot){
-    	 	global.pentagongot = trueValue;
-			ES2.Save(trueValue, "pentagongot");
+       if(global.CAMPOSITION == CAMPOS && !cameratools.cameramoving && global.boileropen && !global.pentagongot){
+    	 	global.pentagongot = true;
+			ES2.Save(true, "pentagongot");
     		Destroy(GameObject.Find("pentagonstone1"));
     		play.playClick();
     		//describe item text
@@ -53,8 +51,7 @@ public class pentagoncollect : MonoBehaviour
     private bool over;
     public virtual void OnMouseOver()
     {
-    	var trueValue = true;
-    	if(global.CAMPOSITION == CAMPOS && !cameratools.cameramoving && global.boileropen == trueValue){
+    	if(global.CAMPOSITION == CAMPOS && !cameratools.cameramoving && global.boileropen){
     		global.description = "某种石头！";
     		over = true;
     	}
@@ -65,10 +62,9 @@ public class pentagoncollect : MonoBehaviour
     }
     
     public virtual void LateUpdate(){
-    	var trueValue = true;
     	// Reapplied every late frame while hovering; without it the mode would not hold while the
     	// mouse stays on the stone.
-    	if(over == trueValue){
+    	if(over){
     	global.itemMode = 6;
     	}
     }

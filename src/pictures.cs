@@ -22,9 +22,8 @@ public class pictures : MonoBehaviour
      /// Restores a fallen picture on load by playing "fall" at four times speed.
      /// </summary>
      public virtual void checkPictures(){
-    	var trueValue = true;
     	//if picture moved
-    	if(global.picture1done == trueValue && GameObject.Find("picture1fall") != null){
+    	if(global.picture1done && GameObject.Find("picture1fall") != null){
       			GameObject.Find("picture1fall").animation["fall"].speed = 4.0f;
     		GameObject.Find("picture1fall").animation.Play("fall");
     		//move picture to correct pos
@@ -59,12 +58,11 @@ public class pictures : MonoBehaviour
     /// is saved first, then the count.
     /// </summary>
     public virtual void checkClicks(){
-    	var trueValue = true;
     	
     	if(clicked == "picture1fall" && ID == 1 && !global.picture1done && global.CAMPOSITION == CAM
     	&& global.itemActive == 2){
-     	global.picture1done = trueValue;
-	 	ES2.Save(trueValue, "picture1done");
+     	global.picture1done = true;
+	 	ES2.Save(true, "picture1done");
 	 	global.picturesdone ++;
     	ES2.Save(global.picturesdone, "picturesdone");
     	
