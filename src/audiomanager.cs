@@ -56,6 +56,6 @@ public class audiomanager : MonoBehaviour{
 	}
 	
 	public virtual void  Main (){
-		audioTape = (AudioSource)this.gameObject.GetComponent(typeof(AudioSource));
+		audioTape = this.gameObject.GetComponent<AudioSource>();
 	}
 }

@@ -510,9 +510,9 @@ public class introstuff : MonoBehaviour{
 	/// object; all are needed before Update runs.
 	/// </summary>
 	public virtual void  Main (){
-		global = (globalvars)GameObject.Find("Main Camera").GetComponent(typeof(globalvars));
-		play = (audiomanager)this.gameObject.GetComponent(typeof(audiomanager));
-		cameratools = (cameramovetools)this.gameObject.GetComponent(typeof(cameramovetools));
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
+		play = this.gameObject.GetComponent<audiomanager>();
+		cameratools = this.gameObject.GetComponent<cameramovetools>();
 		GameObject.Find("undertext").guiTexture.enabled = false;
 		// Starts at the first view, where only the steps move the camera on.
 		global.CAMPOSITION = 0;

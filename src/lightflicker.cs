@@ -34,7 +34,7 @@ public class lightflicker : MonoBehaviour{
 	}
 	
 	public virtual void  Main (){
-		global = (globalvars)GameObject.Find("Main Camera").GetComponent(typeof(globalvars));
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
 		// Stores the starting intensity so flicker and resetLight can go back to it.
 		originalintensity = light.intensity;
 	}

@@ -17,7 +17,7 @@ public class timerScript : MonoBehaviour{
 	}
 	
 	public virtual void  Main (){
-		global = (globalvars)GameObject.Find("Main Camera").GetComponent(typeof(globalvars));
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
 		starttime = Time.time;
 		savedseconds = global.totalsecondssaved;
 	}
