@@ -21,7 +21,7 @@ public class lightflicker : MonoBehaviour{
 	if(global.spotlightflickeron && Random.value < flickerSpeed) {
 		// Toggles between the two intensities; if the intensity was changed elsewhere, the next
 		// flip puts back the stored one.
-		if ((light.intensity) == originalintensity){
+		if (light.intensity == originalintensity){
 				light.intensity = alternateintensity;
 				}
 		else{

@@ -14,11 +14,11 @@ public class orbsine : MonoBehaviour
     /// </summary>
     public virtual void Update () {
     
-    	float cosValue = Mathf.Sin((Time.time)*speed) * (max);
+    	float sinValue = Mathf.Sin(Time.time*speed) * max;
     	
     
     	
-    	transform.localPosition = new Vector3(0,cosValue,0);
+    	transform.localPosition = new Vector3(0,sinValue,0);
     	
     	transform.LookAt(Camera.main.transform.position); //always face main camera
     

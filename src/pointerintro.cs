@@ -25,10 +25,10 @@ public class pointerintro : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// Get the custom cursor position
-		Vector3 mousePos; mousePos = Input.mousePosition;
+		Vector3 mousePos = Input.mousePosition;
 		
 		// Define a screen-positioned rect with the custom cursor image
-		Rect pos; pos = new Rect(mousePos.x - cursorImage.width/2, Screen.height - mousePos.y - cursorImage1.height/2, cursorImage1.width, cursorImage1.height);
+		Rect pos = new Rect(mousePos.x - cursorImage.width/2, Screen.height - mousePos.y - cursorImage1.height/2, cursorImage1.width, cursorImage1.height);
 		
 		//check itemmode
 		if(global.itemActive == 1){
@@ -45,7 +45,7 @@ public class pointerintro : MonoBehaviour
 		
 		
 		//component vector to couple 
-		overtext.transform.position = ((Camera.main.ScreenToViewportPoint(Input.mousePosition)+(Vector3)new Vector2(0,offsetY)));
+		overtext.transform.position = Camera.main.ScreenToViewportPoint(Input.mousePosition)+(Vector3)new Vector2(0,offsetY);
 		overtext.text = global.description;
 		
 		// Draw the cursor image at the updated mouse position
