@@ -192,7 +192,7 @@ public class introstuff : MonoBehaviour{
 				play.playBats();
 				batEmitter.particleSystem.enableEmission = true;
 				batEmitter.particleSystem.Play();
-				// Invoke finds the method by its name, so renaming loadmaginame's target must keep
+				// Invoke finds the method by its name, so a rename of loadmaingame must keep
 				// this string in step.
 				Invoke("loadmaingame",5);
 				cameratools.Movetotarget("CAM5",global.camspeed*4);
