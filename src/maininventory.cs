@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class maininventory : MonoBehaviour
 {	
 	public mainstuff main;
-	public globalvars @global;
+	public globalvars global;
 	public audiomanager play;
 	private string linkurl;
 	public Text orbTEXT;
@@ -80,17 +80,17 @@ public class maininventory : MonoBehaviour
 	/// </summary>
 	public void MUTEONOFF ()
 	{
-		if (!@global.muted)
+		if (!global.muted)
 		{
 			AudioListener.volume = 0;
-			@global.muted = true;
+			global.muted = true;
 			ES2.Save(true, "muted");
 			GameObject.Find("MUTEBUTTON").GetComponent<Image>().sprite = muteonImage;
 		}
 		else
 		{
 			AudioListener.volume = 1;
-			@global.muted = false;
+			global.muted = false;
 			ES2.Save(false, "muted");
 			GameObject.Find("MUTEBUTTON").GetComponent<Image>().sprite = muteoffImage;
 		}
@@ -102,7 +102,7 @@ public class maininventory : MonoBehaviour
 	/// </summary>
 	public void CHECKIFMUTED ()
 	{	
-		if (@global.muted == true)
+		if (global.muted == true)
 		{
 			AudioListener.volume = 0;
 			GameObject.Find("MUTEBUTTON").GetComponent<Image>().sprite = muteonImage;
@@ -116,7 +116,7 @@ public class maininventory : MonoBehaviour
 	
 	public void showINTROTEXT ()
 	{	
-		@global.itemCollected("点击'i'打开道具栏！",@global.messagelength*5);
+		global.itemCollected("点击'i'打开道具栏！",global.messagelength*5);
 	}
 
 	/// <summary>
@@ -158,58 +158,58 @@ public class maininventory : MonoBehaviour
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 2;
+			global.itemActive = 2;
 		}
 		
-		else if (slotclicked == 2 && @global.boxkeygot == true)
+		else if (slotclicked == 2 && global.boxkeygot == true)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 3;		
+			global.itemActive = 3;		
 		}
 		
-		else if (slotclicked == 3 && @global.cogkeygot == true)
+		else if (slotclicked == 3 && global.cogkeygot == true)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 4;		
+			global.itemActive = 4;		
 		}
 		
-		else if (slotclicked == 4 && @global.spannergot == true)
+		else if (slotclicked == 4 && global.spannergot == true)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 5;		
+			global.itemActive = 5;		
 		}
 		
-		else if (slotclicked == 5 && @global.pentagongot == true && @global.pentagoninplace == false)
+		else if (slotclicked == 5 && global.pentagongot == true && global.pentagoninplace == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();			
-			@global.itemActive = 6;		
+			global.itemActive = 6;		
 		}
 		
-		else if (slotclicked == 6 && @global.note1got == true)
+		else if (slotclicked == 6 && global.note1got == true)
 		{
 			clickNOTE1();
 		}
 
-		else if (slotclicked == 7 && @global.note2got == true)
+		else if (slotclicked == 7 && global.note2got == true)
 		{
 			clickNOTE2();
 		}
 		
-		else if (slotclicked == 8 && @global.note3got == true)
+		else if (slotclicked == 8 && global.note3got == true)
 		{
 			clickNOTE3();
 		}
 		
-		else if (slotclicked == 9 && @global.note4got == true)
+		else if (slotclicked == 9 && global.note4got == true)
 		{
 			clickNOTE4();
 		}
 		
-		else if (slotclicked == 10 && @global.note5got == true)
+		else if (slotclicked == 10 && global.note5got == true)
 		{
 			clickNOTE5();
 		}
@@ -239,74 +239,74 @@ public class maininventory : MonoBehaviour
 			clickTAPE5();
 		}
 		
-		else if (slotclicked == 16 && @global.sphere1got == true && @global.sphere1used == false)
+		else if (slotclicked == 16 && global.sphere1got == true && global.sphere1used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 16;	
+			global.itemActive = 16;	
 		}
 		
-		else if (slotclicked == 17 && @global.sphere2got == true && @global.sphere2used == false)
+		else if (slotclicked == 17 && global.sphere2got == true && global.sphere2used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 17;	
+			global.itemActive = 17;	
 		}
 		
-		else if (slotclicked == 18 && @global.sphere3got == true && @global.sphere3used == false)
+		else if (slotclicked == 18 && global.sphere3got == true && global.sphere3used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 18;	
+			global.itemActive = 18;	
 		}
 		
-		else if (slotclicked == 19 && @global.sphere4got == true && @global.sphere4used == false)
+		else if (slotclicked == 19 && global.sphere4got == true && global.sphere4used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 19;	
+			global.itemActive = 19;	
 		}
 		
-		else if (slotclicked == 20 && @global.sphere5got == true && @global.sphere5used == false)
+		else if (slotclicked == 20 && global.sphere5got == true && global.sphere5used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 20;	
+			global.itemActive = 20;	
 		}
 		
-		else if (slotclicked == 21 && @global.crystal1got == true && @global.crystal1used == false)
+		else if (slotclicked == 21 && global.crystal1got == true && global.crystal1used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 21;	
+			global.itemActive = 21;	
 		}
 		
-		else if (slotclicked == 22 && @global.crystal2got == true && @global.crystal2used == false)
+		else if (slotclicked == 22 && global.crystal2got == true && global.crystal2used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 22;	
+			global.itemActive = 22;	
 		}
 		
-		else if (slotclicked == 23 && @global.crystal3got == true && @global.crystal3used == false)
+		else if (slotclicked == 23 && global.crystal3got == true && global.crystal3used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 23;	
+			global.itemActive = 23;	
 		}
 		
-		else if (slotclicked == 24 && @global.crystal4got == true && @global.crystal4used == false)
+		else if (slotclicked == 24 && global.crystal4got == true && global.crystal4used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 24;	
+			global.itemActive = 24;	
 		}
 		
-		else if (slotclicked == 25 && @global.crystal5got == true && @global.crystal5used == false)
+		else if (slotclicked == 25 && global.crystal5got == true && global.crystal5used == false)
 		{
 			overCLEAR();
 			CLOSEINVENTORY();
-			@global.itemActive = 25;	
+			global.itemActive = 25;	
 		}
 		
 		// Runs after every branch, including the note and tape ones and clicks on empty slots, so
@@ -323,266 +323,266 @@ public class maininventory : MonoBehaviour
 	{
 		if (slotover == 1)
 		{
-			@global.itemMode = 6;
-			@global.description = "相机！";
+			global.itemMode = 6;
+			global.description = "相机！";
 
 		}
 		
 		else if (slotover == 2)
 		{	
-			if (@global.boxkeygot == true)
+			if (global.boxkeygot == true)
 			{
-				@global.itemMode = 6;
-				@global.description = "盒子的钥匙？";
+				global.itemMode = 6;
+				global.description = "盒子的钥匙？";
 			}
 		}
 		
 		else if (slotover == 3)
 		{	
-			if (@global.cogkeygot == true)
+			if (global.cogkeygot == true)
 			{
-				@global.itemMode = 6;
-				@global.description = "钝齿钥匙？";
+				global.itemMode = 6;
+				global.description = "钝齿钥匙？";
 			}
 		}
 		
 		else if (slotover == 4)
 		{	
-			if (@global.spannergot == true)
+			if (global.spannergot == true)
 			{
-				@global.itemMode = 6;
-				@global.description = "一把扳手！";
+				global.itemMode = 6;
+				global.description = "一把扳手！";
 			}
 		}
 		
-		else if (slotover == 5 && @global.pentagoninplace == false)
+		else if (slotover == 5 && global.pentagoninplace == false)
 		{	
-			if (@global.pentagongot == true)
+			if (global.pentagongot == true)
 			{
-				@global.itemMode = 6;
-				@global.description = "五芒星中间的石头！";
+				global.itemMode = 6;
+				global.description = "五芒星中间的石头！";
 			}
 		}
 		
 		else if (slotover == 6)
 		{	
-			if (@global.note1got == true)
+			if (global.note1got == true)
 			{
-				@global.itemMode = 2;
-				@global.description = "要阅读旧时笔记 1 吗？";
+				global.itemMode = 2;
+				global.description = "要阅读旧时笔记 1 吗？";
 			}
 		}
 		
 		else if (slotover == 7)
 		{	
-			if (@global.note2got == true)
+			if (global.note2got == true)
 			{	
-				@global.itemMode = 2;
-				@global.description = "要阅读旧时笔记 2 吗？";
+				global.itemMode = 2;
+				global.description = "要阅读旧时笔记 2 吗？";
 			}
 		}
 		
 		else if (slotover == 8)
 		{	
-			if (@global.note3got == true)
+			if (global.note3got == true)
 			{	
-				@global.itemMode = 2;
-				@global.description = "要阅读旧时笔记 3 吗？";
+				global.itemMode = 2;
+				global.description = "要阅读旧时笔记 3 吗？";
 			}
 		}
 		
 		else if (slotover == 9)
 		{	
-			if (@global.note4got == true)
+			if (global.note4got == true)
 			{	
-				@global.itemMode = 2;
-				@global.description = "要阅读旧时笔记 4 吗？";
+				global.itemMode = 2;
+				global.description = "要阅读旧时笔记 4 吗？";
 			}
 		}		
 	
 		else if (slotover == 10)
 		{	
-			if (@global.note5got == true)
+			if (global.note5got == true)
 			{
-				@global.itemMode = 2;
-				@global.description = "要阅读旧时笔记 5 吗？";
+				global.itemMode = 2;
+				global.description = "要阅读旧时笔记 5 吗？";
 			}
 		}		
 		
 		else if (slotover == 11)
 		{	
-			if (@global.tape1got == true)
+			if (global.tape1got == true)
 			{
 				// A tape that is both selected and still playing shows the playing text; any other
 				// state offers to play it.
 				if (tapenum == 1 && play.audioTape.isPlaying)
 				{
-					@global.itemMode = 6;
-					@global.description = "正在播放卡带1！";
+					global.itemMode = 6;
+					global.description = "正在播放卡带1！";
 				}
 				else
 				{
-					@global.itemMode = 5;
-					@global.description = "要播放卡带1吗？";
+					global.itemMode = 5;
+					global.description = "要播放卡带1吗？";
 				}
 			}
 		}
 		
 		else if (slotover == 12)
 		{	
-			if (@global.tape2got == true)
+			if (global.tape2got == true)
 			{		
 				if (tapenum == 2 && play.audioTape.isPlaying)
 				{
-					@global.itemMode = 6;
-					@global.description = "正在播放卡带2！";
+					global.itemMode = 6;
+					global.description = "正在播放卡带2！";
 				}
 				else
 				{
-					@global.itemMode = 5;
-					@global.description = "要播放卡带2吗？";
+					global.itemMode = 5;
+					global.description = "要播放卡带2吗？";
 				}	
 			}	
 		}
 		
 		else if (slotover == 13)
 		{	
-			if (@global.tape3got == true)
+			if (global.tape3got == true)
 			{		
 				if (tapenum == 3 && play.audioTape.isPlaying)
 				{
-					@global.itemMode = 6;
-					@global.description = "正在播放卡带3！";
+					global.itemMode = 6;
+					global.description = "正在播放卡带3！";
 				}
 				else
 				{		
-					@global.itemMode = 5;
-					@global.description = "要播放卡带3吗？";
+					global.itemMode = 5;
+					global.description = "要播放卡带3吗？";
 				}	
 			}
 		}
 	
 		else if (slotover == 14)
 		{	
-			if (@global.tape4got == true)
+			if (global.tape4got == true)
 			{		
 				if (tapenum == 4 && play.audioTape.isPlaying)
 				{
-					@global.itemMode = 6;
-					@global.description = "正在播放卡带4！";
+					global.itemMode = 6;
+					global.description = "正在播放卡带4！";
 				}
 				else
 				{
-					@global.itemMode = 5;
-					@global.description = "要播放卡带4吗？";
+					global.itemMode = 5;
+					global.description = "要播放卡带4吗？";
 				}	
 			}	
 		}
 	
 		else if (slotover == 15)
 		{	
-			if (@global.tape5got == true)
+			if (global.tape5got == true)
 			{		
 				if (tapenum == 5 && play.audioTape.isPlaying)
 				{	
-					@global.itemMode = 6;
-					@global.description = "正在播放卡带5！";
+					global.itemMode = 6;
+					global.description = "正在播放卡带5！";
 				}
 				else
 				{
-					@global.itemMode = 5;
-					@global.description = "要播放卡带5吗？";
+					global.itemMode = 5;
+					global.description = "要播放卡带5吗？";
 				}	
 			}	
 		}
 		
 		else if (slotover == 16)
 		{	
-			if (@global.sphere1got == true && @global.sphere1used == false)
+			if (global.sphere1got == true && global.sphere1used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "黑曜石球 1！";
+				global.itemMode = 6;
+				global.description = "黑曜石球 1！";
 			}
 		}
 	
 		else if (slotover == 17)
 		{	
-			if (@global.sphere2got == true && @global.sphere2used == false)
+			if (global.sphere2got == true && global.sphere2used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "黑曜石球 2！";
+				global.itemMode = 6;
+				global.description = "黑曜石球 2！";
 			}
 		}
 		
 		else if (slotover == 18)
 		{	
-			if (@global.sphere3got == true && @global.sphere3used == false)
+			if (global.sphere3got == true && global.sphere3used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "黑曜石球 3！";
+				global.itemMode = 6;
+				global.description = "黑曜石球 3！";
 			}
 		}
 	
 		else if (slotover == 19)
 		{	
-			if (@global.sphere4got == true && @global.sphere4used == false)
+			if (global.sphere4got == true && global.sphere4used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "黑曜石球 4！";
+				global.itemMode = 6;
+				global.description = "黑曜石球 4！";
 			}
 		}
 	
 		else if (slotover == 20)
 		{	
-			if (@global.sphere5got == true && @global.sphere5used == false)
+			if (global.sphere5got == true && global.sphere5used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "黑曜石球 5！";
+				global.itemMode = 6;
+				global.description = "黑曜石球 5！";
 			}
 		}
 		
 		else if (slotover == 21)
 		{	
-			if (@global.crystal1got == true && @global.crystal1used == false)
+			if (global.crystal1got == true && global.crystal1used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "神秘水晶 1！";
+				global.itemMode = 6;
+				global.description = "神秘水晶 1！";
 			}
 		}	
 	
 		else if (slotover == 22)
 		{	
-			if (@global.crystal2got == true && @global.crystal2used == false)
+			if (global.crystal2got == true && global.crystal2used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "神秘水晶 2！";
+				global.itemMode = 6;
+				global.description = "神秘水晶 2！";
 			}
 		}	
 	
 		else if (slotover == 23)
 		{	
-			if (@global.crystal3got == true && @global.crystal3used == false)
+			if (global.crystal3got == true && global.crystal3used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "神秘水晶 3！";
+				global.itemMode = 6;
+				global.description = "神秘水晶 3！";
 			}
 		}	
 	
 		else if (slotover == 24)
 		{	
-			if (@global.crystal4got == true && @global.crystal4used == false)
+			if (global.crystal4got == true && global.crystal4used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "神秘水晶 4！";
+				global.itemMode = 6;
+				global.description = "神秘水晶 4！";
 			}
 		}	
 	
 		else if (slotover == 25)
 		{	
-			if (@global.crystal5got == true && @global.crystal5used == false)
+			if (global.crystal5got == true && global.crystal5used == false)
 			{
-				@global.itemMode = 6;
-				@global.description = "神秘水晶 5！";
+				global.itemMode = 6;
+				global.description = "神秘水晶 5！";
 			}
 		}	
 		
@@ -596,8 +596,8 @@ public class maininventory : MonoBehaviour
 	
 	public void overCLEAR ()
 	{ 	
-		@global.itemMode = 1;
-		@global.description = "";
+		global.itemMode = 1;
+		global.description = "";
 	}
 
 	/// <summary>
@@ -717,7 +717,7 @@ public class maininventory : MonoBehaviour
 	/// </summary>
 	public void clickTAPE1() 
 	{
-		if (@global.tape1got == true)
+		if (global.tape1got == true)
 		{
 			overCLEAR();
 			play.playClick();
@@ -743,7 +743,7 @@ public class maininventory : MonoBehaviour
 	
 	public void clickTAPE2() 
 	{
-		if (@global.tape2got == true)
+		if (global.tape2got == true)
 		{
 			overCLEAR();
 			play.playClick();
@@ -767,7 +767,7 @@ public class maininventory : MonoBehaviour
 	
 		public void clickTAPE3() 
 	{
-		if (@global.tape3got == true)
+		if (global.tape3got == true)
 		{
 			overCLEAR();
 			play.playClick();
@@ -791,7 +791,7 @@ public class maininventory : MonoBehaviour
 	
 		public void clickTAPE4() 
 	{
-		if (@global.tape4got == true)
+		if (global.tape4got == true)
 		{
 			overCLEAR();
 			play.playClick();
@@ -815,7 +815,7 @@ public class maininventory : MonoBehaviour
 	
 		public void clickTAPE5() 
 	{
-		if (@global.tape5got == true)
+		if (global.tape5got == true)
 		{
 			overCLEAR();
 			play.playClick();
@@ -839,7 +839,7 @@ public class maininventory : MonoBehaviour
 	
 	public void clearText()
 	{
-		@global.description = "";
+		global.description = "";
 	}
 	
 	public void opentrue ()
@@ -875,13 +875,13 @@ public class maininventory : MonoBehaviour
         						
         // Opening resets the active item to 1 and the mode to 1, so an item picked earlier is
         // dropped.
-        @global.itemActive = 1;
-		@global.itemMode = 1;
+        global.itemActive = 1;
+		global.itemMode = 1;
 			
 		inventoryopening = true;
 		Invoke("opentrue",.5f);
 		
-		@global.saveStuff();
+		global.saveStuff();
 	}
 	
 	/// <summary>
@@ -899,7 +899,7 @@ public class maininventory : MonoBehaviour
 		        							
 		play.stopTape();
 						
-		@global.saveStuff();
+		global.saveStuff();
 		
 		// The back button is shown at once, not when the slide ends.
 		backbutton.SetActive(true);
@@ -949,25 +949,25 @@ public class maininventory : MonoBehaviour
 		// not overwrite a saved value with zero.
 		if (timerstuff.totalseconds > 1)
 		{
-			@global.totalsecondssaved = timerstuff.guiTime;
+			global.totalsecondssaved = timerstuff.guiTime;
 			
 			ES2.Save(timerstuff.guiTime,"totalsecondssaved");
 
-			print("ES2 SECONDS SAVED = " + @global.totalsecondssaved);
+			print("ES2 SECONDS SAVED = " + global.totalsecondssaved);
 		}
         
 		CHECKIFMUTED();
 		
-		orbTEXT.text = @global.orbsgot.ToString();
-		picturesTEXT.text = @global.picturesdone.ToString();
-		notesTEXT.text = @global.notesgot.ToString();
-		tapesTEXT.text = @global.tapesgot.ToString();
-		spheresTEXT.text = @global.spheresgot.ToString();
-		crystalsTEXT.text = @global.crystalsgot.ToString();
-		bodiesTEXT.text = @global.bodiesgot.ToString();
+		orbTEXT.text = global.orbsgot.ToString();
+		picturesTEXT.text = global.picturesdone.ToString();
+		notesTEXT.text = global.notesgot.ToString();
+		tapesTEXT.text = global.tapesgot.ToString();
+		spheresTEXT.text = global.spheresgot.ToString();
+		crystalsTEXT.text = global.crystalsgot.ToString();
+		bodiesTEXT.text = global.bodiesgot.ToString();
 
 
-		if (@global.boxkeygot == true)
+		if (global.boxkeygot == true)
 		{
 			boxkeyitem.SetActive(true);
 		}
@@ -976,7 +976,7 @@ public class maininventory : MonoBehaviour
 			boxkeyitem.SetActive(false);
 		}
 		
-		if (@global.cogkeygot == true)
+		if (global.cogkeygot == true)
 		{
 			cogkeyitem.SetActive(true);
 		}
@@ -985,7 +985,7 @@ public class maininventory : MonoBehaviour
 			cogkeyitem.SetActive(false);
 		}
 		
-		if (@global.spannergot == true)
+		if (global.spannergot == true)
 		{
 			spanneritem.SetActive(true);
 		}
@@ -994,7 +994,7 @@ public class maininventory : MonoBehaviour
 			spanneritem.SetActive(false);
 		}
 
-		if (@global.pentagongot == true && !@global.pentagoninplace)
+		if (global.pentagongot == true && !global.pentagoninplace)
 		{
 			pentagonitem.SetActive(true);
 		}
@@ -1003,7 +1003,7 @@ public class maininventory : MonoBehaviour
 			pentagonitem.SetActive(false);
 		}
 				
-		if (@global.note1got == true)
+		if (global.note1got == true)
 		{
 			note1item.SetActive(true);
 		}
@@ -1012,7 +1012,7 @@ public class maininventory : MonoBehaviour
 			note1item.SetActive(false);
 		}
 		
-		if (@global.note2got == true)
+		if (global.note2got == true)
 		{
 			note2item.SetActive(true);
 		}
@@ -1021,7 +1021,7 @@ public class maininventory : MonoBehaviour
 			note2item.SetActive(false);
 		}
 		
-		if (@global.note3got == true)
+		if (global.note3got == true)
 		{
 			note3item.SetActive(true);
 		}
@@ -1030,7 +1030,7 @@ public class maininventory : MonoBehaviour
 			note3item.SetActive(false);
 		}
 		
-		if (@global.note4got == true)
+		if (global.note4got == true)
 		{
 			note4item.SetActive(true);
 		}
@@ -1039,7 +1039,7 @@ public class maininventory : MonoBehaviour
 			note4item.SetActive(false);
 		}
 		
-		if (@global.note5got == true)
+		if (global.note5got == true)
 		{
 			note5item.SetActive(true);
 		}
@@ -1048,7 +1048,7 @@ public class maininventory : MonoBehaviour
 			note5item.SetActive(false);
 		}
 		
-		if (@global.tape1got == true)
+		if (global.tape1got == true)
 		{
 			tape1item.SetActive(true);
 		}
@@ -1057,7 +1057,7 @@ public class maininventory : MonoBehaviour
 			tape1item.SetActive(false);
 		}
 		
-		if (@global.tape2got == true)
+		if (global.tape2got == true)
 		{
 			tape2item.SetActive(true);
 		}
@@ -1066,7 +1066,7 @@ public class maininventory : MonoBehaviour
 			tape2item.SetActive(false);
 		}
 		
-		if (@global.tape3got == true)
+		if (global.tape3got == true)
 		{
 			tape3item.SetActive(true);
 		}
@@ -1075,7 +1075,7 @@ public class maininventory : MonoBehaviour
 			tape3item.SetActive(false);
 		}
 		
-		if (@global.tape4got == true)
+		if (global.tape4got == true)
 		{
 			tape4item.SetActive(true);
 		}
@@ -1084,7 +1084,7 @@ public class maininventory : MonoBehaviour
 			tape4item.SetActive(false);
 		}
 		
-		if (@global.tape5got == true)
+		if (global.tape5got == true)
 		{
 			tape5item.SetActive(true);
 		}
@@ -1093,7 +1093,7 @@ public class maininventory : MonoBehaviour
 			tape5item.SetActive(false);
 		}
 		
-		if (@global.sphere1got == true && @global.sphere1used == false)
+		if (global.sphere1got == true && global.sphere1used == false)
 		{
 			sphere1item.SetActive(true);
 		}
@@ -1102,7 +1102,7 @@ public class maininventory : MonoBehaviour
 			sphere1item.SetActive(false);
 		}
 		
-		if (@global.sphere2got == true && @global.sphere2used == false)
+		if (global.sphere2got == true && global.sphere2used == false)
 		{
 			sphere2item.SetActive(true);
 		}
@@ -1111,7 +1111,7 @@ public class maininventory : MonoBehaviour
 			sphere2item.SetActive(false);
 		}
 		
-		if (@global.sphere3got == true && @global.sphere3used == false)
+		if (global.sphere3got == true && global.sphere3used == false)
 		{
 			sphere3item.SetActive(true);
 		}
@@ -1120,7 +1120,7 @@ public class maininventory : MonoBehaviour
 			sphere3item.SetActive(false);
 		}
 		
-		if (@global.sphere4got == true && @global.sphere4used == false)
+		if (global.sphere4got == true && global.sphere4used == false)
 		{
 			sphere4item.SetActive(true);
 		}
@@ -1129,7 +1129,7 @@ public class maininventory : MonoBehaviour
 			sphere4item.SetActive(false);
 		}
 		
-		if (@global.sphere5got == true && @global.sphere5used == false)
+		if (global.sphere5got == true && global.sphere5used == false)
 		{
 			sphere5item.SetActive(true);
 		}
@@ -1138,7 +1138,7 @@ public class maininventory : MonoBehaviour
 			sphere5item.SetActive(false);
 		}
 		
-		if (@global.crystal1got == true && @global.crystal1used == false)
+		if (global.crystal1got == true && global.crystal1used == false)
 		{
 			crystal1item.SetActive(true);
 		}
@@ -1147,7 +1147,7 @@ public class maininventory : MonoBehaviour
 			crystal1item.SetActive(false);
 		}
 		
-		if (@global.crystal2got == true && @global.crystal2used == false)
+		if (global.crystal2got == true && global.crystal2used == false)
 		{
 			crystal2item.SetActive(true);
 		}
@@ -1156,7 +1156,7 @@ public class maininventory : MonoBehaviour
 			crystal2item.SetActive(false);
 		}
 		
-		if (@global.crystal3got == true && @global.crystal3used == false)
+		if (global.crystal3got == true && global.crystal3used == false)
 		{
 			crystal3item.SetActive(true);
 		}
@@ -1165,7 +1165,7 @@ public class maininventory : MonoBehaviour
 			crystal3item.SetActive(false);
 		}
 		
-		if (@global.crystal4got == true && @global.crystal4used == false)
+		if (global.crystal4got == true && global.crystal4used == false)
 		{
 			crystal4item.SetActive(true);
 		}
@@ -1174,7 +1174,7 @@ public class maininventory : MonoBehaviour
 			crystal4item.SetActive(false);
 		}
 		
-		if (@global.crystal5got == true && @global.crystal5used == false)
+		if (global.crystal5got == true && global.crystal5used == false)
 		{
 			crystal5item.SetActive(true);
 		}
@@ -1194,7 +1194,7 @@ public class maininventory : MonoBehaviour
 	public void Main ()
 	{
 		main = GetComponent<mainstuff>();
-		@global = GameObject.Find("Main Camera").GetComponent<globalvars>();
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
 		play = gameObject.GetComponent<audiomanager>();
 		timerstuff = gameObject.GetComponent<timerScript>();
 		linkurl = "http://www.studio.example";
